@@ -21,27 +21,24 @@ public class GameObject : Object {
 	internal List<Component> all=new List<Component>();
 	public GameObject(string name){this.name=name;transform=AddComponent<Transform>();Player.objects.Add(this);}
 	public T AddComponent<T>() where T:Component,new(){T c=new T();c.gameObject=this;all.Add(c);return c;}
-	public Component GetComponent(Type t){return all.FirstOrDefault(t.IsInstanceOfType);}
-	public T GetComponent<T>() where T:Component{return (T)GetComponent(typeof(T));}
+	public Component GetComponent(Type t)=>all.FirstOrDefault(t.IsInstanceOfType);
+	public T GetComponent<T>() where T:Component=>(T)GetComponent(typeof(T));
 	public void SetActive(bool a){activeSelf=a;}
 }
 
 public class Component : Object {
 	public GameObject gameObject;
-	public Transform transform{get{return gameObject.transform;}}
-	public string name{get{return gameObject.name;}}
-	public Component GetComponent(Type t){return gameObject.GetComponent(t);}
-	public T GetComponent<T>() where T:Component{return gameObject.GetComponent<T>();}
+	public Transform transform=>gameObject.transform;
+	public string name=>gameObject.name;
+	public Component GetComponent(Type t)=>gameObject.GetComponent(t);
+	public T GetComponent<T>() where T:Component=>gameObject.GetComponent<T>();
 }
 public class Behaviour : Component {public bool enabled=true;}
 public class MonoBehaviour : Behaviour {internal bool started;}
 public class Transform : Component {
 	public Transform parent;
 	public Vector3 localPosition,localScale=new Vector3(1,1,1);
-	public Vector3 position{
-		get{return parent==null?localPosition:parent.position+localPosition;}
-		set{localPosition=parent==null?value:value-parent.position;}
-	}
+	public Vector3 position{get=>(parent?.position??default)+localPosition;set=>localPosition=value-(parent?.position??default);}
 }
 public class Sprite {}
 public class SpriteRenderer : Behaviour {public Sprite sprite;}
@@ -59,36 +56,34 @@ public enum KeyCode {Escape}
 public struct Vector2 {
 	public float x,y;
 	public Vector2(float x,float y){this.x=x;this.y=y;}
-	public static Vector2 zero{get{return new Vector2(0,0);}}
-	public static Vector2 operator-(Vector2 a,Vector2 b){return new Vector2(a.x-b.x,a.y-b.y);}
-	public static bool operator==(Vector2 a,Vector2 b){return a.x==b.x&&a.y==b.y;}
-	public static bool operator!=(Vector2 a,Vector2 b){return !(a==b);}
-	public static implicit operator Vector2(Vector3 v){return new Vector2(v.x,v.y);}
-	public override bool Equals(object o){return o is Vector2 v&&v==this;}
-	public override int GetHashCode(){return x.GetHashCode()^y.GetHashCode();}
+	public static Vector2 zero=>new Vector2(0,0);
+	public static Vector2 operator-(Vector2 a,Vector2 b)=>new Vector2(a.x-b.x,a.y-b.y);
+	public static bool operator==(Vector2 a,Vector2 b)=>a.x==b.x&&a.y==b.y;
+	public static bool operator!=(Vector2 a,Vector2 b)=>!(a==b);
+	public static implicit operator Vector2(Vector3 v)=>new Vector2(v.x,v.y);
 }
 public struct Vector3 {
 	public float x,y,z;
 	public Vector3(float x,float y,float z){this.x=x;this.y=y;this.z=z;}
-	public static Vector3 operator+(Vector3 a,Vector3 b){return new Vector3(a.x+b.x,a.y+b.y,a.z+b.z);}
-	public static Vector3 operator-(Vector3 a,Vector3 b){return new Vector3(a.x-b.x,a.y-b.y,a.z-b.z);}
+	public static Vector3 operator+(Vector3 a,Vector3 b)=>new Vector3(a.x+b.x,a.y+b.y,a.z+b.z);
+	public static Vector3 operator-(Vector3 a,Vector3 b)=>new Vector3(a.x-b.x,a.y-b.y,a.z-b.z);
 }
 public struct Rect {
 	public float x,y,width,height;
 	public Rect(float x,float y,float width,float height){this.x=x;this.y=y;this.width=width;this.height=height;}
-	public bool Contains(Vector2 p){return p.x>=x&&p.x<x+width&&p.y>=y&&p.y<y+height;}
+	public bool Contains(Vector2 p)=>p.x>=x&&p.x<x+width&&p.y>=y&&p.y<y+height;
 }
 public struct Color {
 	public float r,g,b,a;
 	public Color(float r,float g,float b,float a=1){this.r=r;this.g=g;this.b=b;this.a=a;}
-	public static Color white{get{return new Color(1,1,1);}}
-	public static Color clear{get{return new Color(0,0,0,0);}}
-	public static Color Lerp(Color p,Color q,float t){return new Color(p.r*(1-t)+q.r*t,p.g*(1-t)+q.g*t,p.b*(1-t)+q.b*t,p.a*(1-t)+q.a*t);}
+	public static Color white=>new Color(1,1,1);
+	public static Color clear=>new Color(0,0,0,0);
+	public static Color Lerp(Color p,Color q,float t)=>new Color(p.r*(1-t)+q.r*t,p.g*(1-t)+q.g*t,p.b*(1-t)+q.b*t,p.a*(1-t)+q.a*t);
 }
 public static class Mathf {
-	public static int RoundToInt(float f){return (int)Math.Round(f);}
-	public static float Round(float f){return (float)Math.Round(f);}
-	public static float Clamp(float v,float min,float max){return Math.Clamp(v,min,max);}
+	public static int RoundToInt(float f)=>(int)Math.Round(f);
+	public static float Round(float f)=>(float)Math.Round(f);
+	public static float Clamp(float v,float min,float max)=>Math.Clamp(v,min,max);
 }
 
 public class Texture2D {
@@ -96,7 +91,7 @@ public class Texture2D {
 	Color[] pixels;
 	internal Color[] shown;
 	public Texture2D(int width,int height){this.width=width;this.height=height;pixels=new Color[width*height];Apply();}
-	public Color GetPixel(int x,int y){return pixels[y*width+x];}
+	public Color GetPixel(int x,int y)=>pixels[y*width+x];
 	public void SetPixel(int x,int y,Color c){pixels[y*width+x]=c;}
 	public void Apply(){shown=(Color[])pixels.Clone();}
 }
@@ -107,7 +102,7 @@ public static class Screen {
 }
 public static class PlayerPrefs {
 	static Dictionary<string,int> ints=new Dictionary<string,int>();
-	public static int GetInt(string key,int value){return ints.TryGetValue(key,out int v)?v:value;}
+	public static int GetInt(string key,int value)=>ints.TryGetValue(key,out int v)?v:value;
 	public static void SetInt(string key,int value){ints[key]=value;}
 	public static void Save(){}
 }
@@ -124,18 +119,16 @@ public static class GUI {
 				Player.screen[y*Screen.width+x]=Color.Lerp(Player.screen[y*Screen.width+x],c,c.a);
 			}
 	}
-	public static bool Button(Rect r,string text,GUIStyle style){
-		return Input.GetKeyUp("mouse 0")&&r.Contains(new Vector2(Input.mousePosition.x,Screen.height-Input.mousePosition.y));
-	}
+	public static bool Button(Rect r,string text,GUIStyle style)=>Input.GetKeyUp("mouse 0")&&r.Contains(new Vector2(Input.mousePosition.x,Screen.height-Input.mousePosition.y));
 }
 public static class Input {
 	public static Vector3 mousePosition;
 	// What the start set for this frame: keys and mouse buttons pressed, held and released.
 	public static HashSet<object> down=new HashSet<object>(),held=new HashSet<object>(),up=new HashSet<object>();
-	public static bool GetKeyDown(string k){return down.Contains(k);}
-	public static bool GetKey(string k){return held.Contains(k);}
-	public static bool GetKeyUp(string k){return up.Contains(k);}
-	public static bool GetKeyDown(KeyCode k){return down.Contains(k);}
+	public static bool GetKeyDown(string k)=>down.Contains(k);
+	public static bool GetKey(string k)=>held.Contains(k);
+	public static bool GetKeyUp(string k)=>up.Contains(k);
+	public static bool GetKeyDown(KeyCode k)=>down.Contains(k);
 }
 public static class Application {
 	public static bool quit;
@@ -179,10 +172,8 @@ public static class Player {
 		b.GetType().GetMethod(method,BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic)?.Invoke(b,null);
 	}
 	public static void Tap(string name){
-		GameObject o=objects.FirstOrDefault(g=>g.name==name&&g.activeSelf&&g.GetComponent<Collider2D>()?.enabled==true);
-		if(o==null)return;
-		foreach(MonoBehaviour b in o.all.OfType<MonoBehaviour>())Call(b,"OnMouseDown");
-		foreach(MonoBehaviour b in o.all.OfType<MonoBehaviour>())Call(b,"OnMouseUp");
+		foreach(GameObject o in objects.Where(g=>g.name==name&&g.activeSelf&&g.GetComponent<Collider2D>()?.enabled==true).Take(1))
+			foreach(string m in new[]{"OnMouseDown","OnMouseUp"})foreach(MonoBehaviour b in o.all.OfType<MonoBehaviour>())Call(b,m);
 	}
 }
 }
