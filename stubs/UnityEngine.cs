@@ -138,7 +138,7 @@ public static class Application {
 	public static void Quit(){Console.WriteLine("quit");quit=true;}
 	public static void CaptureScreenshot(string file){shot=file;}
 
-	// The player: one frame, then the screenshot and the scene asked for in it.
+	// The end of a frame: the screenshot, then the scene asked for in it.
 	internal static void EndFrame(){
 		if(shot!=null){
 			using(FileStream f=File.Create(shot))new ImageWriter().WritePng(Player.screen.SelectMany(c=>new[]{c.r,c.g,c.b}).Select(c=>(byte)(c*255+.5f)).ToArray(),Screen.width,Screen.height,ColorComponents.RedGreenBlue,f);
