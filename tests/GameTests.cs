@@ -106,12 +106,15 @@ public class GameTests {
 
 	[Fact]
 	public void PrintPlaysTheSoundAndWritesANewPicture(){
-		Paint();
+		painter p=Paint();
+		Run("up 250 100");
 		int pictures=Directory.GetFiles(".","*.png").Length;
 		StringWriter output=new StringWriter();
 		Console.SetOut(output);
 		Run("up 34 100");
 		Assert.Equal((true,pictures+1),(output.ToString().Contains("sound played"),Directory.GetFiles(".","*.png").Length));
+		// The picked pencil stays picked.
+		Assert.Equal((p.Colors[5],29),(p.col,p.index));
 	}
 
 	[Fact]

@@ -68,12 +68,6 @@ public class painter : MonoBehaviour {
 		GUI.backgroundColor=Color.clear;
 		GUI.DrawTexture(new Rect(Screen.width*0/34,Screen.height*4/5,Screen.width/15,Screen.height/5/2),PrintBtn);
 		if(GUI.Button(new Rect(Screen.width*0/34,Screen.height*4/5,Screen.width/15,Screen.height/5/2),string.Empty,GUIStyle.none)){
-			col=Color.white;
-			SetBtn();
-			firstBtn[24].y=Screen.height*4.0f/5;
-			if(brushWidth==8/zoom)index=72;
-			else if(brushWidth==16/zoom)index=73;
-			else index=74;
 			GetComponent<AudioSource>().Play();
 			((ScreenShot)GetComponent(typeof(ScreenShot))).screenShot();
 		}
