@@ -69,7 +69,7 @@ public class painter : MonoBehaviour {
 		GUI.DrawTexture(new Rect(Screen.width*0/34,Screen.height*4/5,Screen.width/15,Screen.height/5/2),PrintBtn);
 		if(GUI.Button(new Rect(Screen.width*0/34,Screen.height*4/5,Screen.width/15,Screen.height/5/2),string.Empty,GUIStyle.none)){
 			GetComponent<AudioSource>().Play();
-			((ScreenShot)GetComponent(typeof(ScreenShot))).screenShot();
+			GetComponent<ScreenShot>().screenShot();
 		}
 		GUI.DrawTexture(new Rect(Screen.width*0/34,Screen.height*9/10,Screen.width
 		/15,Screen.height/5/2),BackBtn);
@@ -133,7 +133,7 @@ public class painter : MonoBehaviour {
 	
 	public virtual void  Update (){
 		Rect canvas=new Rect(0,0,(baseTex.width*zoom),(baseTex.height*zoom));
-		Vector2 offsetPos=(Vector2)Input.mousePosition;
+		Vector2 offsetPos=Input.mousePosition;
 		// Mouse y counts from the bottom of the screen, GUI rects from the top.
 		offsetPos.y=Screen.height-offsetPos.y;
 		

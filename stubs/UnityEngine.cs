@@ -21,8 +21,7 @@ public class GameObject : Object {
 	internal List<Component> all=new List<Component>();
 	public GameObject(string name){this.name=name;transform=AddComponent<Transform>();Player.objects.Add(this);}
 	public T AddComponent<T>() where T:Component,new(){T c=new T();c.gameObject=this;all.Add(c);return c;}
-	public Component GetComponent(Type t)=>all.FirstOrDefault(t.IsInstanceOfType);
-	public T GetComponent<T>() where T:Component=>(T)GetComponent(typeof(T));
+	public T GetComponent<T>() where T:Component=>(T)all.FirstOrDefault(c=>c is T);
 	public void SetActive(bool a){activeSelf=a;}
 }
 
@@ -30,7 +29,6 @@ public class Component : Object {
 	public GameObject gameObject;
 	public Transform transform=>gameObject.transform;
 	public string name=>gameObject.name;
-	public Component GetComponent(Type t)=>gameObject.GetComponent(t);
 	public T GetComponent<T>() where T:Component=>gameObject.GetComponent<T>();
 }
 public class Behaviour : Component {public bool enabled=true;}
